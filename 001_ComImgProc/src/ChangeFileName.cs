@@ -184,7 +184,7 @@ namespace ComImgProc
 
                     switch (AutoTail)
                     {
-                        case AutoTailType.NUM_WITH_UNDERLINE:
+                        case AutoTailType.NUM_WITH_NO_BRACKET:
                             // With Prefix "img", SplitChar "_", FirstNum 1, BitNum 2 and usedCount
                             // 4 this yields "img_05". The counter advances only after a name is
                             // built, so a throw does not consume a number.
@@ -192,7 +192,7 @@ namespace ComImgProc
                             usedCount += 1;
                             break;
                         case AutoTailType.NUM_WITH_BRACKET:
-                            // Same number as the underline style, wrapped in brackets: "img_(05)".
+                            // Same number as the no-bracket style, wrapped in brackets: "img_(05)".
                             newName = Prefix + SplitChar + "(" + (firstNum + usedCount).ToString("d" + bitNum) + ")";
                             usedCount += 1;
                             break;

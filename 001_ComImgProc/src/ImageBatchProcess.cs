@@ -359,14 +359,12 @@ namespace ComImgProc
                                 {
                                     File.Delete(imgList[k].FullName);
                                 }
-                                // The folder is everything before the last backslash of FullName.
-                                // A path with no backslash makes Substring throw, which is
-                                // reported as a failure for this image only.
-                                destFile = imgList[k].FullName.Substring(0, imgList[k].FullName.LastIndexOf('\\')) + "\\" + this.GetDestFileName(imgList[k].FileName, fileType, chgNameTask);
+                                // The result goes into the folder that holds the original.
+                                destFile = Path.Combine(Path.GetDirectoryName(imgList[k].FullName), this.GetDestFileName(imgList[k].FileName, fileType, chgNameTask));
                             }
                             else
                             {
-                                destFile = destDir + "\\" + this.GetDestFileName(imgList[k].FileName, fileType, chgNameTask);
+                                destFile = Path.Combine(destDir, this.GetDestFileName(imgList[k].FileName, fileType, chgNameTask));
                             }
 
                             // Tasks run in list order, and each one replaces img with its result,
@@ -659,11 +657,11 @@ namespace ComImgProc
                             }
                             // The destination is kept in a field, so it holds the last file's path
                             // after the call returns.
-                            this.directDestFile = img.FullName.Substring(0, img.FullName.LastIndexOf('\\')) + "\\" + this.GetDestFileName(img.FileName, this.directFileType, this.directChgNameTask);
+                            this.directDestFile = Path.Combine(Path.GetDirectoryName(img.FullName), this.GetDestFileName(img.FileName, this.directFileType, this.directChgNameTask));
                         }
                         else
                         {
-                            this.directDestFile = this.destDir + "\\" + this.GetDestFileName(img.FileName, this.directFileType, this.directChgNameTask);
+                            this.directDestFile = Path.Combine(this.destDir, this.GetDestFileName(img.FileName, this.directFileType, this.directChgNameTask));
                         }
 
                         for (int j = 0; j < taskList.Count; j++)
