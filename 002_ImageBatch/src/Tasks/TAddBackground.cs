@@ -21,8 +21,8 @@ namespace ImageBatch.Tasks
         //选择的背景图片路径
         private String backImagePath = "";
         /// <summary>
-        /// Holds absolute coordinates when posType is kAbsolute, and the offset from relativePos
-        /// when it is kRelative. Both modes share these two fields. The TextChanged handler of any
+        /// Holds absolute coordinates when posType is ABSOLUTE, and the offset from relativePos
+        /// when it is RELATIVE. Both modes share these two fields. The TextChanged handler of any
         /// of the four position boxes writes here whichever mode is active, so the last box edited
         /// wins until the mode combo re-reads the active pair.
         /// </summary>
@@ -37,10 +37,10 @@ namespace ImageBatch.Tasks
 
         private PositionType posType;
         /// <summary>
-        /// Center matches the anchor label's designer text, so an untouched dialog shows a
+        /// CENTER matches the anchor label's designer text, so an untouched dialog shows a
         /// consistent selection.
         /// </summary>
-        private NinePosition relativePos = NinePosition.Center;
+        private NinePosition relativePos = NinePosition.CENTER;
         //预览图片
         private InsertBackground preView = new InsertBackground();
         //原始图片
@@ -230,37 +230,37 @@ namespace ImageBatch.Tasks
                     // text into xPosition/yPosition. Setting SelectedIndex from -1 to 0 then
                     // enables only the absolute group. The anchor is still highlighted so that
                     // switching to relative mode later shows the stored anchor.
-                    case PositionType.kAbsolute:
+                    case PositionType.ABSOLUTE:
                         tbX.Text = xPosition.ToString();
                         tbY.Text = yPosition.ToString();
                         cbPositionType.SelectedIndex = 0;
                         switch (relativePos)
                         {
-                            case NinePosition.TopLeft:
+                            case NinePosition.TOP_LEFT:
                                 btTopLeft_Click(null, null);
                                 break;
-                            case NinePosition.TopCenter:
+                            case NinePosition.TOP_MIDDLE:
                                 btTopCenter_Click(null, null);
                                 break;
-                            case NinePosition.TopRight:
+                            case NinePosition.TOP_RIGHT:
                                 btTopRight_Click(null, null);
                                 break;
-                            case NinePosition.CenterLeft:
+                            case NinePosition.MIDDLE_LEFT:
                                 btCenterLeft_Click(null, null);
                                 break;
-                            case NinePosition.Center:
+                            case NinePosition.CENTER:
                                 btCenter_Click(null, null);
                                 break;
-                            case NinePosition.CenterRight:
+                            case NinePosition.MIDDLE_RIGHT:
                                 btCenterRight_Click(null, null);
                                 break;
-                            case NinePosition.BottomLeft:
+                            case NinePosition.BOTTOM_LEFT:
                                 btBottomLeft_Click(null, null);
                                 break;
-                            case NinePosition.BottomCenter:
+                            case NinePosition.BOTTOM_MIDDLE:
                                 btBottomCenter_Click(null, null);
                                 break;
-                            case NinePosition.BottomRight:
+                            case NinePosition.BOTTOM_RIGHT:
                                 btBottomRight_Click(null, null);
                                 break;
                             default:
@@ -269,36 +269,36 @@ namespace ImageBatch.Tasks
                         break;
                     // The anchor is applied before the offset boxes are filled, and SelectedIndex
                     // is set last. The combo handler then re-reads tbRelativeX/tbRelativeY and
-                    // leaves posType at kRelative. If posType is neither value, the combo stays at
+                    // leaves posType at RELATIVE. If posType is neither value, the combo stays at
                     // index -1 and neither group is enabled or disabled here.
-                    case PositionType.kRelative:
+                    case PositionType.RELATIVE:
                         switch (relativePos)
                         {
-                            case NinePosition.TopLeft:
+                            case NinePosition.TOP_LEFT:
                                 btTopLeft_Click(null, null);
                                 break;
-                            case NinePosition.TopCenter:
+                            case NinePosition.TOP_MIDDLE:
                                 btTopCenter_Click(null, null);
                                 break;
-                            case NinePosition.TopRight:
+                            case NinePosition.TOP_RIGHT:
                                 btTopRight_Click(null, null);
                                 break;
-                            case NinePosition.CenterLeft:
+                            case NinePosition.MIDDLE_LEFT:
                                 btCenterLeft_Click(null, null);
                                 break;
-                            case NinePosition.Center:
+                            case NinePosition.CENTER:
                                 btCenter_Click(null, null);
                                 break;
-                            case NinePosition.CenterRight:
+                            case NinePosition.MIDDLE_RIGHT:
                                 btCenterRight_Click(null, null);
                                 break;
-                            case NinePosition.BottomLeft:
+                            case NinePosition.BOTTOM_LEFT:
                                 btBottomLeft_Click(null, null);
                                 break;
-                            case NinePosition.BottomCenter:
+                            case NinePosition.BOTTOM_MIDDLE:
                                 btBottomCenter_Click(null, null);
                                 break;
-                            case NinePosition.BottomRight:
+                            case NinePosition.BOTTOM_RIGHT:
                                 btBottomRight_Click(null, null);
                                 break;
                             default:
@@ -394,7 +394,7 @@ namespace ImageBatch.Tasks
                         MessageBox.Show(this, "垂直坐标格式错误", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
-                    posType = PositionType.kAbsolute;
+                    posType = PositionType.ABSOLUTE;
                     // Parse runs on the same trimmed text that TryParse just accepted, so it won't
                     // throw. Both use the current culture's number format.
                     xPosition = float.Parse(tbX.Text.Trim());
@@ -424,7 +424,7 @@ namespace ImageBatch.Tasks
                         MessageBox.Show(this, "垂直偏移格式错误", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
-                    posType = PositionType.kRelative;
+                    posType = PositionType.RELATIVE;
                     xPosition = float.Parse(tbRelativeX.Text.Trim());
                     yPosition = float.Parse(tbRelativeY.Text.Trim());
                 }
@@ -502,7 +502,7 @@ namespace ImageBatch.Tasks
                     case 0:
                         gbRelative.Enabled = false;
                         gbAbsolute.Enabled = true;
-                        this.posType = PositionType.kAbsolute;
+                        this.posType = PositionType.ABSOLUTE;
                         if (!float.TryParse(tbX.Text.Trim(), out tempChecker))
                         {
                             xPosition = 0;
@@ -524,7 +524,7 @@ namespace ImageBatch.Tasks
                     case 1:
                         gbRelative.Enabled = true;
                         gbAbsolute.Enabled = false;
-                        this.posType = PositionType.kRelative;
+                        this.posType = PositionType.RELATIVE;
                         if (!float.TryParse(tbRelativeX.Text.Trim(), out tempChecker))
                         {
                             xPosition = 0;
@@ -616,7 +616,7 @@ namespace ImageBatch.Tasks
                 btBottomCenter.BackColor = Color.FromKnownColor(KnownColor.Transparent);
                 btBottomRight.BackColor = Color.FromKnownColor(KnownColor.Transparent);
                 lbNinePosition.Text = "左上";
-                relativePos = NinePosition.TopLeft;
+                relativePos = NinePosition.TOP_LEFT;
                 OnDestImageChanged();
             }
             catch (Exception)
@@ -638,7 +638,7 @@ namespace ImageBatch.Tasks
                 btBottomCenter.BackColor = Color.FromKnownColor(KnownColor.Transparent);
                 btBottomRight.BackColor = Color.FromKnownColor(KnownColor.Transparent);
                 lbNinePosition.Text = "上面居中";
-                relativePos = NinePosition.TopCenter;
+                relativePos = NinePosition.TOP_MIDDLE;
                 OnDestImageChanged();
             }
             catch (Exception)
@@ -660,7 +660,7 @@ namespace ImageBatch.Tasks
                 btBottomCenter.BackColor = Color.FromKnownColor(KnownColor.Transparent);
                 btBottomRight.BackColor = Color.FromKnownColor(KnownColor.Transparent);
                 lbNinePosition.Text = "右上";
-                relativePos = NinePosition.TopRight;
+                relativePos = NinePosition.TOP_RIGHT;
                 OnDestImageChanged();
             }
             catch (Exception)
@@ -681,7 +681,7 @@ namespace ImageBatch.Tasks
                 btBottomCenter.BackColor = Color.FromKnownColor(KnownColor.Transparent);
                 btBottomRight.BackColor = Color.FromKnownColor(KnownColor.Transparent);
                 lbNinePosition.Text = "中间左边";
-                relativePos = NinePosition.CenterLeft;
+                relativePos = NinePosition.MIDDLE_LEFT;
                 OnDestImageChanged();
             }
             catch (Exception)
@@ -702,7 +702,7 @@ namespace ImageBatch.Tasks
                 btBottomCenter.BackColor = Color.FromKnownColor(KnownColor.Transparent);
                 btBottomRight.BackColor = Color.FromKnownColor(KnownColor.Transparent);
                 lbNinePosition.Text = "居中";
-                relativePos = NinePosition.Center;
+                relativePos = NinePosition.CENTER;
                 OnDestImageChanged();
             }
             catch (Exception)
@@ -723,7 +723,7 @@ namespace ImageBatch.Tasks
                 btBottomCenter.BackColor = Color.FromKnownColor(KnownColor.Transparent);
                 btBottomRight.BackColor = Color.FromKnownColor(KnownColor.Transparent);
                 lbNinePosition.Text = "中间右边";
-                relativePos = NinePosition.CenterRight;
+                relativePos = NinePosition.MIDDLE_RIGHT;
                 OnDestImageChanged();
             }
             catch (Exception)
@@ -744,7 +744,7 @@ namespace ImageBatch.Tasks
                 btBottomCenter.BackColor = Color.FromKnownColor(KnownColor.Transparent);
                 btBottomRight.BackColor = Color.FromKnownColor(KnownColor.Transparent);
                 lbNinePosition.Text = "左下";
-                relativePos = NinePosition.BottomLeft;
+                relativePos = NinePosition.BOTTOM_LEFT;
                 OnDestImageChanged();
             }
             catch (Exception)
@@ -765,7 +765,7 @@ namespace ImageBatch.Tasks
                 btBottomCenter.BackColor = Color.FromKnownColor(KnownColor.ActiveCaption);
                 btBottomRight.BackColor = Color.FromKnownColor(KnownColor.Transparent);
                 lbNinePosition.Text = "下面中间";
-                relativePos = NinePosition.BottomCenter;
+                relativePos = NinePosition.BOTTOM_MIDDLE;
                 OnDestImageChanged();
             }
             catch (Exception)
@@ -786,7 +786,7 @@ namespace ImageBatch.Tasks
                 btBottomCenter.BackColor = Color.FromKnownColor(KnownColor.Transparent);
                 btBottomRight.BackColor = Color.FromKnownColor(KnownColor.ActiveCaption);
                 lbNinePosition.Text = "右下";
-                relativePos = NinePosition.BottomRight;
+                relativePos = NinePosition.BOTTOM_RIGHT;
                 OnDestImageChanged();
             }
             catch (Exception)

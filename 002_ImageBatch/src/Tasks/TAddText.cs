@@ -22,8 +22,8 @@ namespace ImageBatch.Tasks
         private string text = "";
         private float xPosition = 0F;
         private float yPosition = 0F;
-        private PositionType posType = PositionType.Absolute;
-        private NinePosition relativePos = NinePosition.Center;
+        private PositionType posType = PositionType.ABSOLUTE;
+        private NinePosition relativePos = NinePosition.CENTER;
         private Font textFont = null;//{文字字体}
         private Color textColor = Color.FromKnownColor(KnownColor.Black);//{文字颜色}
         private Image srcImage;
@@ -103,7 +103,7 @@ namespace ImageBatch.Tasks
             //
             InitializeComponent();
 
-            // Setting the index here makes AutoTail read None by default. The cbTail handler it
+            // Setting the index here makes AutoTail read NUM_WITH_NO_BRACKET by default. The cbTail handler it
             // triggers draws nothing, because TextInfoChanged has no subscriber until Load.
             this.cbTail.SelectedIndex = 0;
         }
@@ -1073,22 +1073,22 @@ namespace ImageBatch.Tasks
         }
 
         /// <summary>
-        /// Index 0 maps to None and 1 to Parentheses, matching the order of cbTail's items. Any
-        /// other index, such as -1, reads as None, and the setter leaves the selection alone for
-        /// other enum values.
+        /// Index 0 maps to NUM_WITH_NO_BRACKET and 1 to NUM_WITH_BRACKET, matching the order of
+        /// cbTail's items. Any other index, such as -1, reads as NUM_WITH_NO_BRACKET, and the setter
+        /// leaves the selection alone for other enum values.
         /// </summary>
         public AutoTailType AutoTail
         {
             get
             {
-                AutoTailType ret = AutoTailType.None;
+                AutoTailType ret = AutoTailType.NUM_WITH_NO_BRACKET;
                 switch (this.cbTail.SelectedIndex)
                 {
                     case 0:
-                        ret = AutoTailType.None;
+                        ret = AutoTailType.NUM_WITH_NO_BRACKET;
                         break;
                     case 1:
-                        ret = AutoTailType.Parentheses;
+                        ret = AutoTailType.NUM_WITH_BRACKET;
                         break;
                 }
                 return ret;
@@ -1097,10 +1097,10 @@ namespace ImageBatch.Tasks
             {
                 switch (value)
                 {
-                    case AutoTailType.None:
+                    case AutoTailType.NUM_WITH_NO_BRACKET:
                         this.cbTail.SelectedIndex = 0;
                         break;
-                    case AutoTailType.Parentheses:
+                    case AutoTailType.NUM_WITH_BRACKET:
                         this.cbTail.SelectedIndex = 1;
                         break;
                 }
@@ -1361,7 +1361,7 @@ namespace ImageBatch.Tasks
                 //{位置设置}
                 switch (this.posType)
                 {
-                    case PositionType.Absolute:
+                    case PositionType.ABSOLUTE:
                         {
                             this.tbX.Text = xPosition.ToString();
                             this.tbY.Text = yPosition.ToString();
@@ -1377,81 +1377,81 @@ namespace ImageBatch.Tasks
                             // later switches to relative.
                             switch (relativePos)
                             {
-                                case NinePosition.TopLeft:
+                                case NinePosition.TOP_LEFT:
                                     btTopLeft_Click(null, null);
                                     break;
 
-                                case NinePosition.TopCenter:
+                                case NinePosition.TOP_MIDDLE:
                                     btTopCenter_Click(null, null);
                                     break;
 
-                                case NinePosition.TopRight:
+                                case NinePosition.TOP_RIGHT:
                                     btTopRight_Click(null, null);
                                     break;
 
-                                case NinePosition.CenterLeft:
+                                case NinePosition.MIDDLE_LEFT:
                                     btCenterLeft_Click(null, null);
                                     break;
                                
-                                case NinePosition.Center:
+                                case NinePosition.CENTER:
                                     btCenter_Click(null, null);
                                     break;
                                
-                                case NinePosition.CenterRight:
+                                case NinePosition.MIDDLE_RIGHT:
                                     btCenterRight_Click(null, null);
                                     break;
                                 
-                                case NinePosition.BottomLeft:
+                                case NinePosition.BOTTOM_LEFT:
                                     btBottomLeft_Click(null, null);
                                     break;
                                 
-                                case NinePosition.BottomCenter:
+                                case NinePosition.BOTTOM_MIDDLE:
                                     btBottomCenter_Click(null, null);
                                     break;
                                 
-                                case NinePosition.BottomRight:
+                                case NinePosition.BOTTOM_RIGHT:
                                     btBottomRight_Click(null, null);
                                     break;
                             }
                             break;
                         }
-                    case PositionType.Relative:
+                    case PositionType.RELATIVE:
                         {
                             switch (relativePos)
                             {
-                                case NinePosition.TopLeft:
+                                case NinePosition.TOP_LEFT:
                                     btTopLeft_Click(null, null);
                                     break;
 
-                                case NinePosition.TopCenter:
+                                case NinePosition.TOP_MIDDLE:
                                     btTopCenter_Click(null, null);
                                     break;
 
-                                case NinePosition.TopRight:
+                                case NinePosition.TOP_RIGHT:
                                     btTopRight_Click(null, null);
                                     break;
 
-                                case NinePosition.CenterLeft:
+                                case NinePosition.MIDDLE_LEFT:
                                     btCenterLeft_Click(null, null);
                                     break;
                                
-                                case NinePosition.Center:
+                                case NinePosition.CENTER:
                                     btCenter_Click(null, null);
                                     break;
                                
-                                case NinePosition.CenterRight:
+                                case NinePosition.MIDDLE_RIGHT:
                                     btCenterRight_Click(null, null);
                                     break;
                                
-                                case NinePosition.BottomLeft:
+                                case NinePosition.BOTTOM_LEFT:
                                     btBottomLeft_Click(null, null);
                                     break;
                                 
-                                case NinePosition.BottomCenter:
+                                case NinePosition.BOTTOM_MIDDLE:
                                     btBottomCenter_Click(null, null);
                                     break;
                                 
-                                case NinePosition.BottomRight:
+                                case NinePosition.BOTTOM_RIGHT:
                                     btBottomRight_Click(null, null);
                                     break;
                             }
@@ -1540,7 +1540,7 @@ namespace ImageBatch.Tasks
                     }
 
 
-                    this.posType = PositionType.Absolute;
+                    this.posType = PositionType.ABSOLUTE;
                     // float.Parse cannot fail here, since TryParse accepted the same trimmed text
                     // just above.
                     this.xPosition = float.Parse(tbX.Text.Trim());
@@ -1570,7 +1570,7 @@ namespace ImageBatch.Tasks
                         return;
                     }
 
-                    this.posType = PositionType.Relative;
+                    this.posType = PositionType.RELATIVE;
                     this.xPosition = float.Parse(tbRelativeX.Text.Trim());
                     this.yPosition = float.Parse(tbRelativeY.Text.Trim());
                 }
@@ -1689,7 +1689,7 @@ namespace ImageBatch.Tasks
                     case 0:
                         this.gbAbsolute.Enabled = true;
                         this.gbRelative.Enabled = false;
-                        this.posType = PositionType.Absolute;
+                        this.posType = PositionType.ABSOLUTE;
                         if (!float.TryParse(this.tbX.Text.Trim(), out f))
                         {
                             this.xPosition = 0;
@@ -1713,7 +1713,7 @@ namespace ImageBatch.Tasks
                     case 1:
                         this.gbAbsolute.Enabled = false;
                         this.gbRelative.Enabled = true;
-                        this.posType = PositionType.Relative;
+                        this.posType = PositionType.RELATIVE;
                         if (!float.TryParse(this.tbRelativeX.Text.Trim(), out f))
                         {
                             this.xPosition = 0;
@@ -1805,7 +1805,7 @@ namespace ImageBatch.Tasks
                 this.btBottomCenter.BackColor = Color.FromKnownColor(KnownColor.Transparent);
                 this.btBottomRight.BackColor = Color.FromKnownColor(KnownColor.Transparent);
                 this.lbNinePosition.Text = "左上";
-                this.relativePos = NinePosition.TopLeft;
+                this.relativePos = NinePosition.TOP_LEFT;
               
                 OnTextInfoChanged();
             }
@@ -1828,7 +1828,7 @@ namespace ImageBatch.Tasks
                 this.btBottomCenter.BackColor = Color.FromKnownColor(KnownColor.Transparent);
                 this.btBottomRight.BackColor = Color.FromKnownColor(KnownColor.Transparent);
                 this.lbNinePosition.Text = "上面居中";
-                this.relativePos = NinePosition.TopCenter;
+                this.relativePos = NinePosition.TOP_MIDDLE;
 
                 OnTextInfoChanged();
             }
@@ -1851,7 +1851,7 @@ namespace ImageBatch.Tasks
                 this.btBottomCenter.BackColor = Color.FromKnownColor(KnownColor.Transparent);
                 this.btBottomRight.BackColor = Color.FromKnownColor(KnownColor.Transparent);
                 this.lbNinePosition.Text = "右上";
-                this.relativePos = NinePosition.TopRight;
+                this.relativePos = NinePosition.TOP_RIGHT;
 
                 OnTextInfoChanged();
             }
@@ -1874,7 +1874,7 @@ namespace ImageBatch.Tasks
                 this.btBottomCenter.BackColor = Color.FromKnownColor(KnownColor.Transparent);
                 this.btBottomRight.BackColor = Color.FromKnownColor(KnownColor.Transparent);
                 this.lbNinePosition.Text = "中间左边";
-                this.relativePos = NinePosition.CenterLeft;
+                this.relativePos = NinePosition.MIDDLE_LEFT;
 
                 OnTextInfoChanged();
             }
@@ -1897,7 +1897,7 @@ namespace ImageBatch.Tasks
                 this.btBottomCenter.BackColor = Color.FromKnownColor(KnownColor.Transparent);
                 this.btBottomRight.BackColor = Color.FromKnownColor(KnownColor.Transparent);
                 this.lbNinePosition.Text = "居中";
-                this.relativePos = NinePosition.Center;
+                this.relativePos = NinePosition.CENTER;
 
                 OnTextInfoChanged();
             }
@@ -1920,7 +1920,7 @@ namespace ImageBatch.Tasks
                 this.btBottomCenter.BackColor = Color.FromKnownColor(KnownColor.Transparent);
                 this.btBottomRight.BackColor = Color.FromKnownColor(KnownColor.Transparent);
                 this.lbNinePosition.Text = "中间右边";
-                this.relativePos = NinePosition.CenterRight;
+                this.relativePos = NinePosition.MIDDLE_RIGHT;
 
                 OnTextInfoChanged();
             }
@@ -1943,7 +1943,7 @@ namespace ImageBatch.Tasks
                 this.btBottomCenter.BackColor = Color.FromKnownColor(KnownColor.Transparent);
                 this.btBottomRight.BackColor = Color.FromKnownColor(KnownColor.Transparent);
                 this.lbNinePosition.Text = "左下";
-                this.relativePos = NinePosition.BottomLeft;
+                this.relativePos = NinePosition.BOTTOM_LEFT;
 
                 OnTextInfoChanged();
             }
@@ -1966,7 +1966,7 @@ namespace ImageBatch.Tasks
                 this.btBottomCenter.BackColor = Color.FromKnownColor(KnownColor.ActiveCaption);
                 this.btBottomRight.BackColor = Color.FromKnownColor(KnownColor.Transparent);
                 this.lbNinePosition.Text = "下面中间";
-                this.relativePos = NinePosition.BottomCenter;
+                this.relativePos = NinePosition.BOTTOM_MIDDLE;
 
                 OnTextInfoChanged();
             }
@@ -1989,7 +1989,7 @@ namespace ImageBatch.Tasks
                 this.btBottomCenter.BackColor = Color.FromKnownColor(KnownColor.Transparent);
                 this.btBottomRight.BackColor = Color.FromKnownColor(KnownColor.ActiveCaption);
                 this.lbNinePosition.Text = "右下";
-                this.relativePos = NinePosition.BottomRight;
+                this.relativePos = NinePosition.BOTTOM_RIGHT;
 
                 OnTextInfoChanged();
             }
