@@ -656,6 +656,11 @@ namespace ImageBatch
                         {
                             System.Threading.Thread.Sleep(5);
                             AddDirFiles(dirs[i]);
+
+                            if (!RegForm.IsCheckedRight && (processCount >= MainForm.TrialMaxCount))
+                            {
+                                return;
+                            }
                         }
                     }
                 }
@@ -694,6 +699,11 @@ namespace ImageBatch
                     if (System.IO.Directory.Exists(strArr[i]))
                     {
                         AddDirFiles(strArr[i]);
+
+                        if (!RegForm.IsCheckedRight && (processCount >= MainForm.TrialMaxCount))
+                        {
+                            return;
+                        }
                     }
                     else if (!isCancel)
                     {

@@ -1,4 +1,9 @@
+using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using ComImgProc;
 using ImageBatch.Tasks;
@@ -73,6 +78,64 @@ namespace ImageBatch.Tests
             }
             finally
             {
+                dlg.Close();
+            }
+        }
+
+        [Fact]
+        public void DirectProcessDlg_FolderRunStopsAtTheTrialCapOverSubfolders()
+        {
+            string src = TestImages.NewDir();
+            string dest = TestImages.NewDir();
+            int[] counts = { 12, 2, 2 };
+            for (int d = 0; d < counts.Length; d++)
+            {
+                string sub = Directory.CreateDirectory(Path.Combine(src, "s" + (d + 1))).FullName;
+                for (int n = 0; n < counts[d]; n++)
+                {
+                    TestImages.SaveSolid(sub, "s" + (d + 1) + "_" + n + ".png", 20, 10, Color.Red);
+                }
+            }
+            DirectProcessDlg dlg = new DirectProcessDlg();
+            dlg.TaskList = new List<Task> { new ChangeNor() };
+            dlg.Show();
+            // Finish asks whether to open the folder: its message box is closed, which answers no.
+            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 };
+            closer.Tick += (s, e) =>
+            {
+                for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
+                {
+                    if (Application.OpenForms[i] != dlg)
+                    {
+                        Application.OpenForms[i].Close();
+                    }
+                }
+            };
+            closer.Start();
+            try
+            {
+                // As btChooseDir_Click starts a run into a folder.
+                BindingFlags priv = BindingFlags.Instance | BindingFlags.NonPublic;
+                ImageBatchProcess proc = (ImageBatchProcess)typeof(DirectProcessDlg).GetField("imgProc", priv).GetValue(dlg);
+                proc.TaskList = dlg.TaskList;
+                proc.DestDir = dest;
+                proc.IsCover = false;
+                Thread thr = new Thread((ParameterizedThreadStart)typeof(DirectProcessDlg).GetMethod("TryToDirectProcessDir", priv).CreateDelegate(typeof(ParameterizedThreadStart), dlg));
+                thr.IsBackground = true;
+                thr.Start(src);
+                DateTime end = DateTime.Now.AddSeconds(60);
+                while (thr.IsAlive && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+
+                Assert.False(thr.IsAlive, "the run did not finish");
+                Assert.Equal(MainForm.TrialMaxCount, Directory.GetFiles(dest).Length);
+            }
+            finally
+            {
+                closer.Stop();
                 dlg.Close();
             }
         }
