@@ -233,6 +233,25 @@ namespace ComImgProc
         }
 
         /// <summary>
+        /// True where both paths name the same file; Windows file names ignore case.
+        /// </summary>
+        private static bool IsSamePath(string path1, string path2)
+        {
+            return string.Equals(path1, path2, StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
+        /// In cover mode, deletes the original once its result has been saved under another name.
+        /// </summary>
+        private void DeleteCoveredSource(string srcFile, string destFile)
+        {
+            if (this.isCover && !IsSamePath(srcFile, destFile))
+            {
+                File.Delete(srcFile);
+            }
+        }
+
+        /// <summary>
         /// Builds the destination file name from the source name, the optional new extension and
         /// the optional rename task. For example, "a.jpg" with fileType "png" and no rename gives
         /// "a.png". With neither given, the name is unchanged. Returns null if anything throws.
@@ -346,20 +365,24 @@ namespace ComImgProc
 
                         try
                         {
+                            // The previous picture's result and its wrapper are released first.
+                            if (img != null)
+                            {
+                                img.Dispose();
+                            }
+                            if (helpImg != null)
+                            {
+                                helpImg.Dispose();
+                            }
                             img = ImageProcess.FromFile(imgList[k].FullName);
 
                             if (isCover == true)
                             {
-                                // In cover mode the source is deleted once it has been loaded into
-                                // img and before any task runs. Because of this, a destination
-                                // with the same path as the source fails the File.Exists check
-                                // below, so rewriting a file in place never prompts. When only a
-                                // rename is requested, the source is kept so it can be moved.
-                                if (isJustCopyFile == false)
-                                {
-                                    File.Delete(imgList[k].FullName);
-                                }
-                                // The result goes into the folder that holds the original.
+                                // The result goes into the folder that holds the original, which is
+                                // deleted only after the result has been saved
+                                // (DeleteCoveredSource), so a failed picture keeps it. Rewriting a
+                                // file in place never prompts. When only a rename is requested,
+                                // the source is moved instead.
                                 destFile = Path.Combine(Path.GetDirectoryName(imgList[k].FullName), this.GetDestFileName(imgList[k].FileName, fileType, chgNameTask));
                             }
                             else
@@ -430,10 +453,10 @@ namespace ComImgProc
                             }
 
                             // The result is saved through this bitmap wrapper rather than through
-                            // img itself. Both are disposed in finally.
+                            // img itself. Both are disposed before the next picture and in finally.
                             helpImg = ImageProcess.WrapBitmap(img);
 
-                            if (File.Exists(destFile) == true)
+                            if (File.Exists(destFile) == true && !(isCover == true && isJustCopyFile == false && IsSamePath(imgList[k].FullName, destFile)))
                             {
                                 // This serialises overwrite prompts and the shared howToProcess
                                 // answer across threads, so one answer is read by the same
@@ -489,6 +512,7 @@ namespace ComImgProc
                                                 // The output format comes from the processed image's
                                                 // RawFormat, not from the destination extension.
                                                 helpImg.Save(destFile, img.RawFormat);
+                                                DeleteCoveredSource(imgList[k].FullName, destFile);
                                             }
                                             OnProgressUpdated(new ProcessEventArgs(true, ""));
                                             break;
@@ -523,6 +547,7 @@ namespace ComImgProc
                                 else
                                 {
                                     helpImg.Save(destFile, img.RawFormat);
+                                    DeleteCoveredSource(imgList[k].FullName, destFile);
                                 }
                                 OnProgressUpdated(new ProcessEventArgs(true, ""));
                             }
@@ -532,17 +557,17 @@ namespace ComImgProc
                             OnProgressUpdated(new ProcessEventArgs(false, ex.Message));
                         }
                     }
+                }
 
-                    //线程完成时候判断一下是否已经都完成了
-                    lock(this.pThreadCountLock)
-                    {
-                         this.pThreadCount--;
-                         if (this.pThreadCount == 0)
-                         {
-                             this.stopEvent.Set();
-                             OnStoped();
-                         }
-                    }
+                //线程完成时候判断一下是否已经都完成了
+                lock(this.pThreadCountLock)
+                {
+                     this.pThreadCount--;
+                     if (this.pThreadCount == 0)
+                     {
+                         this.stopEvent.Set();
+                         OnStoped();
+                     }
                 }
             }
             catch (Exception)
@@ -651,10 +676,8 @@ namespace ComImgProc
 
                         if (this.isCover == true)
                         {
-                            if (this.directIsJustCopyFile == false)
-                            {
-                                File.Delete(img.FullName);
-                            }
+                            // As in the batch loop, the original is deleted only once its result
+                            // is saved.
                             // The destination is kept in a field, so it holds the last file's path
                             // after the call returns.
                             this.directDestFile = Path.Combine(Path.GetDirectoryName(img.FullName), this.GetDestFileName(img.FileName, this.directFileType, this.directChgNameTask));
@@ -718,7 +741,7 @@ namespace ComImgProc
 
                         helpImg = ImageProcess.WrapBitmap(processedImg);
 
-                        if (File.Exists(this.directDestFile) == true)
+                        if (File.Exists(this.directDestFile) == true && !(this.isCover == true && this.directIsJustCopyFile == false && IsSamePath(img.FullName, this.directDestFile)))
                         {
                             lock (this.pMethod)
                             {
@@ -762,6 +785,7 @@ namespace ComImgProc
                                         else
                                         {
                                             helpImg.Save(this.directDestFile, processedImg.RawFormat);
+                                            DeleteCoveredSource(img.FullName, this.directDestFile);
                                         }
                                         OnProgressUpdated(new ProcessEventArgs(true, ""));
                                         break;
@@ -796,6 +820,7 @@ namespace ComImgProc
                             else
                             {
                                 helpImg.Save(this.directDestFile, processedImg.RawFormat);
+                                DeleteCoveredSource(img.FullName, this.directDestFile);
                             }
                             OnProgressUpdated(new ProcessEventArgs(true, ""));
                         }

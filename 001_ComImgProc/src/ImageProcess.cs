@@ -33,9 +33,9 @@ namespace ComImgProc
             Image img = null;
             try
             {
-                FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read);
-                img = Image.FromStream(fs);
-                fs.Close();
+                // The file is read into memory and closed at once; the image keeps the memory
+                // stream, which GDI+ needs for the life of the image.
+                img = Image.FromStream(new MemoryStream(File.ReadAllBytes(fileName)));
             }
             catch (Exception)
             {
@@ -236,7 +236,10 @@ namespace ComImgProc
                 nPercentH = -size.Height;
             }
             //正文开始 
-            Bitmap b = WrapBitmap(imgToResize);
+            // The preset size was stored negated above; a percentage scales both sides alike.
+            int destWidth = isUsePercent ? (int)(sourceWidth * nPercent) : (int)-nPercentW;
+            int destHeight = isUsePercent ? (int)(sourceHeight * nPercent) : (int)-nPercentH;
+            Bitmap b = new Bitmap(imgToResize, destWidth, destHeight);
 
             MemoryStream ms = new MemoryStream();
             b.Save(ms, imgToResize.RawFormat);
@@ -300,13 +303,14 @@ namespace ComImgProc
                         filestream.Close();
                         break;
                     case "ico":
-                        Stream file = File.Create(destFile);
-                        // The icon is built from a Bitmap copy, so the size limits of BitmapToIcon
-                        // apply, and sizes over 256 end in false.
-                        Bitmap img = new Bitmap(srcImg);
-                        Icon ico = BitmapToIcon(img, false, width, height);
-                        ico.Save(file);
-                        file.Close();
+                        using (Stream file = File.Create(destFile))
+                        {
+                            // The icon is built from a Bitmap copy, so the size limits of
+                            // BitmapToIcon apply, and sizes over 256 end in false.
+                            Bitmap img = new Bitmap(srcImg);
+                            Icon ico = BitmapToIcon(img, false, width, height);
+                            ico.Save(file);
+                        }
                         break;
                     default:
                         return false;
@@ -409,7 +413,7 @@ namespace ComImgProc
         /// </summary>
         public static ImageCodecInfo GetEncoder(ImageFormat format)
         {
-            ImageCodecInfo[] codecs = ImageCodecInfo.GetImageDecoders();
+            ImageCodecInfo[] codecs = ImageCodecInfo.GetImageEncoders();
             foreach (ImageCodecInfo codec in codecs)
             {
                 if (codec.FormatID == format.Guid)
@@ -453,15 +457,14 @@ namespace ComImgProc
             else
             {
                 Rectangle srcR = new Rectangle(0, 0, w, h);
-                if (obm.Width >= obm.Height)
+                // The side that fills its target is fixed, so the scaled bitmap covers w × h.
+                if (obm.Width * h >= obm.Height * w)
                 {
-                    // For wide sources, the height is fixed at h and the width follows the ratio.
-                    // For example, a 200×100 source with h = 32 becomes 64×32; with w = 32 the
-                    // crop then starts at X = 16.
+                    // For sources wider than w × h, the height is fixed at h and the width follows
+                    // the ratio. For example, a 200×100 source with w = h = 32 becomes 64×32, and
+                    // the crop then starts at X = 16.
                     fbm = new Bitmap(obm, h * obm.Width / obm.Height, h);
                     srcR.X = (fbm.Width - w) / 2;//水平目标切割
-                    // When w is larger than the scaled width, the offset goes negative, so it is
-                    // clamped to the left edge.
                     if (srcR.X < 0)
                     {
                         srcR.X = 0;
@@ -469,7 +472,7 @@ namespace ComImgProc
                 }
                 else
                 {
-                    // For tall sources, the width is fixed at w and the height follows the ratio.
+                    // For taller sources, the width is fixed at w and the height follows the ratio.
                     // For example, a 100×200 source with w = 32 becomes 32×64.
                     fbm = new Bitmap(obm, w, w * obm.Height / obm.Width);
                     srcR.Y = (fbm.Height - h) / 2;//纵向目标切割
@@ -551,6 +554,7 @@ namespace ComImgProc
                 Image img = ImageProcess.FromFile(fileName);
                 // The resolution is reported in pixels as width × height.
                 imgFile.Resolution = img.Width + "×" + img.Height;
+                img.Dispose();
             }
             catch (Exception eX)
             {
@@ -932,10 +936,12 @@ namespace ComImgProc
                         case "underline": fs = FontStyle.Underline; break;
                         case "strikeout": fs = FontStyle.Strikeout; break;
                     }
+                    f.Dispose();
                     f = new Font(fontName, fontSize, fs);
                 }
                 //设置水印文字方向
-                StringFormat sFormat = StringFormat.GenericTypographic;//文字两端对齐的方式，字符间连接紧密
+                // A copy: the flags set below would otherwise change the shared GenericTypographic.
+                StringFormat sFormat = (StringFormat)StringFormat.GenericTypographic.Clone();//文字两端对齐的方式，字符间连接紧密
                 // Without this flag, trailing spaces would be left out of the measured size, and
                 // the background box would be too narrow.
                 sFormat.FormatFlags |= StringFormatFlags.MeasureTrailingSpaces;//量测字符串包含结尾空格
@@ -978,6 +984,7 @@ namespace ComImgProc
                 // The position is the top-left of the layout box in pixels of the bitmap.
                 g.DrawString(text, f, lgbrush, xPosition, yPosition, sFormat);
                 g.Dispose();
+                f.Dispose();
                 MemoryStream ms = new MemoryStream();
                 bm.Save(ms, srcImg.RawFormat);
                 srcImg.Dispose();

@@ -405,8 +405,9 @@ namespace ComImgProc
                         float posY = 0;
                         SizeF tempSize;
                         // This Graphics is used only to measure the text so the anchor can be
-                        // computed. The wrapped bitmap is not disposed here.
-                        Graphics g = Graphics.FromImage(ImageProcess.WrapBitmap(srcImage));
+                        // computed.
+                        Bitmap measureImage = ImageProcess.WrapBitmap(srcImage);
+                        Graphics g = Graphics.FromImage(measureImage);
 
                         if (string.IsNullOrEmpty(fontName))
                         {
@@ -438,15 +439,15 @@ namespace ComImgProc
                                     nowStyle = System.Drawing.FontStyle.Strikeout;
                                     break;
                             }
+                            nowFont.Dispose();
                             nowFont = new Font(fontName, fontSize, nowStyle);
                         }
 
                         g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
                         g.PageUnit = GraphicsUnit.Pixel;
 
-                        // GenericTypographic is a shared instance, so changing its flags here
-                        // affects every later user of it in the process.
-                        StringFormat stringFormat = StringFormat.GenericTypographic;
+                        // A copy, since GenericTypographic is shared and its flags are changed here.
+                        StringFormat stringFormat = (StringFormat)StringFormat.GenericTypographic.Clone();
                         // Make sure the string extends to the full break width.
                         stringFormat.FormatFlags |=
                             StringFormatFlags.MeasureTrailingSpaces;
@@ -464,6 +465,8 @@ namespace ComImgProc
                         // drawing call, or the anchor will be off from where the text is drawn.
                         tempSize = g.MeasureString(cacheText, nowFont, PointF.Empty, stringFormat);
                         g.Dispose();
+                        measureImage.Dispose();
+                        nowFont.Dispose();
 
                         switch (relativePos)
                         {

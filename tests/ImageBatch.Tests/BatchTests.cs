@@ -81,20 +81,43 @@ namespace ImageBatch.Tests
             }
         }
 
-        [Fact]
-        public void Start_OverTheOriginalsReplacesEachFileInItsOwnFolder()
+        [Theory]
+        [InlineData(null, "a.png")]
+        [InlineData("bmp", "a.bmp")]
+        public void Start_OverTheOriginalsReplacesEachFileInItsOwnFolder(string format, string result)
         {
             string src = RedPictures("a.png");
             bool asked = false;
-            ImageBatchProcess proc = new ImageBatchProcess { SrcImgList = Files(src, "a.png"), TaskList = new List<Task> { new ChangeNor() }, DestDir = "", IsCover = true };
+            List<Task> tasks = new List<Task> { new ChangeNor() };
+            if (format != null)
+            {
+                tasks.Add(new TransFormat { FileFormat = format });
+            }
+            ImageBatchProcess proc = new ImageBatchProcess { SrcImgList = Files(src, "a.png"), TaskList = tasks, DestDir = "", IsCover = true };
             proc.HowToProcess += (s, e) => asked = true;
 
             List<ProcessEventArgs> results = Run(proc);
 
             Assert.True(results[0].IsOk, results[0].Msg);
             Assert.False(asked);
-            Assert.Equal(new[] { Path.Combine(src, "a.png") }, Directory.GetFiles(src));
-            Assert.Equal(Color.Cyan.ToArgb(), TestImages.PixelOfFile(Path.Combine(src, "a.png"), 5, 5).ToArgb());
+            Assert.Equal(new[] { Path.Combine(src, result) }, Directory.GetFiles(src));
+            Assert.Equal(Color.Cyan.ToArgb(), TestImages.PixelOfFile(Path.Combine(src, result), 5, 5).ToArgb());
+        }
+
+        [Fact]
+        public void OverTheOriginals_APictureWhoseTasksFailIsKept()
+        {
+            string src = RedPictures("a.png", "b.png");
+            // A background step with no background picture gives no result.
+            List<Task> tasks = new List<Task> { new InsertBackground() };
+            ImageBatchProcess proc = new ImageBatchProcess { SrcImgList = Files(src, "a.png"), TaskList = tasks, DestDir = "", IsCover = true };
+
+            Assert.False(Run(proc)[0].IsOk);
+            proc.InitialDirect(tasks);
+            proc.ProcessImageDirect(ImageProcess.GetImageFile(Path.Combine(src, "b.png")), tasks);
+
+            Assert.Equal(Color.Red.ToArgb(), TestImages.PixelOfFile(Path.Combine(src, "a.png"), 5, 5).ToArgb());
+            Assert.Equal(Color.Red.ToArgb(), TestImages.PixelOfFile(Path.Combine(src, "b.png"), 5, 5).ToArgb());
         }
 
         [Theory]

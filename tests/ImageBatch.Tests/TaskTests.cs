@@ -18,6 +18,11 @@ namespace ImageBatch.Tests
             ChangeSize task = new ChangeSize { IsUsePercent = true, WidthPercent = 0.5f, HeightPercent = 2f };
             Image result = task.ResizeImage(TestImages.Solid(40, 20, Color.Red));
             Assert.Equal(new Size(20, 40), result.Size);
+
+            // The library's percent overload keeps the ratio that fits both sides, or takes the
+            // preset size.
+            Assert.Equal(new Size(10, 5), ImageProcess.ResizeImage(TestImages.Solid(40, 20, Color.Red), new Size(10, 10), true).Size);
+            Assert.Equal(new Size(30, 70), ImageProcess.ResizeImage(TestImages.Solid(40, 20, Color.Red), new Size(30, 70), false).Size);
         }
 
         [Theory]
