@@ -380,6 +380,7 @@ namespace ImageBatch
             dlg.Info = e.Msg;
             dlg.ShowDialog(this);
             e.Method = dlg.Result;
+            dlg.Dispose();
         }
 
         /// <summary>
@@ -432,12 +433,13 @@ namespace ImageBatch
             try
             {
                 // Overwritten files have no separate output folder to open, so only the
-                // copy-to-folder case offers one.
-                if (isCover)
+                // copy-to-folder case offers one. A cancelled run, whose dialog is already closed,
+                // is not reported as a success.
+                if (isCover && !isCancel)
                 {
                     MessageBox.Show(this, "处理成功！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
-                else
+                else if (!isCancel)
                 {
                     if (MessageBox.Show(this, "处理成功！是否打开存放目录?", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                     {

@@ -151,8 +151,11 @@ namespace ImageBatch
         {
             try
             {
-                udpClient = new UdpClient(SystemInfo.ComServerIP, SystemInfo.ComServerPort);
-                udpClient.Client.ReceiveTimeout = tsRecvTimeout;
+                if (udpClient == null)
+                {
+                    udpClient = new UdpClient(SystemInfo.ComServerIP, SystemInfo.ComServerPort);
+                    udpClient.Client.ReceiveTimeout = tsRecvTimeout;
+                }
 
                 string exitStr = "$EXIT,"
                                  + SystemInfo.ProtocolVersion + "," + SystemInfo.ClientVersion + "," + SystemInfo.ClientVersionName + "," + SystemInfo.AppID + ","
@@ -166,6 +169,8 @@ namespace ImageBatch
                 clientClosed = true;
                 recvResetEvent.WaitOne(tsWait, false);
                 chkHbtResetEvent.WaitOne(tsWait, false);
+                udpClient.Close();
+                udpClient = null;
             }
             catch (Exception)
             {
@@ -187,8 +192,13 @@ namespace ImageBatch
                 byte[] data = null;
                 while (!clientClosed)
                 {
-                    udpClient = new UdpClient(SystemInfo.ComServerIP, SystemInfo.ComServerPort);
-                    udpClient.Client.ReceiveTimeout = tsRecvTimeout;
+                    // The socket that StartClient opened is kept, so the receive thread listens
+                    // where the heartbeat is sent from.
+                    if (udpClient == null)
+                    {
+                        udpClient = new UdpClient(SystemInfo.ComServerIP, SystemInfo.ComServerPort);
+                        udpClient.Client.ReceiveTimeout = tsRecvTimeout;
+                    }
                     hbtStr = "$HBT,"
                              + SystemInfo.ProtocolVersion + "," + SystemInfo.ClientVersion + "," + SystemInfo.ClientVersionName + "," + SystemInfo.AppID + ","
                              + SystemInfo.ClientID + "," + SystemInfo.ClientType + "," + hbtTime;
@@ -221,7 +231,20 @@ namespace ImageBatch
                 recvResetEvent.Reset();
                 while (!clientClosed)
                 {
-                    byte[] data = udpClient.Receive(ref remoteEP);
+                    byte[] data = null;
+                    try
+                    {
+                        data = udpClient.Receive(ref remoteEP);
+                    }
+                    catch (SocketException ex)
+                    {
+                        // A quiet server only trips the receive timeout; listening goes on.
+                        if (ex.SocketErrorCode == SocketError.TimedOut)
+                        {
+                            continue;
+                        }
+                        throw;
+                    }
                     if (data == null || data.Length == 0)
                     {
                         break;
@@ -267,7 +290,7 @@ namespace ImageBatch
                 }
                 if (!bServiceDataOK)   //最后一段数据没有分割
                 {
-                    lastDataStr = recvStr.Substring(lastPos).Trim();
+                    lastDataStr += recvStr.Substring(lastPos).Trim();
                 }
             }
             catch (Exception)
@@ -382,6 +405,11 @@ namespace ImageBatch
 
                 int upgradeType = Int32.Parse(args[7]);
                 string updateUrl = args[8];
+                // As for $MDY, only an upgrade meant for this application and client is taken.
+                if (appId != SystemInfo.AppID || clientId != SystemInfo.ClientID || clientType != SystemInfo.ClientType)
+                {
+                    return;
+                }
                 OnUpgradeEvent(new UpgradeEventArgs(upgradeType, updateUrl));
             }
             catch (Exception)

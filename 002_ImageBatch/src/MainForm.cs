@@ -417,6 +417,7 @@ namespace ImageBatch
             dlg.Info = e.Msg;
             dlg.ShowDialog(this);
             e.Method = dlg.Result;
+            dlg.Dispose();
         }
 
         private void imgProc_Stoped(object sender, EventArgs e)

@@ -61,14 +61,26 @@ namespace ImageBatch.Tests
         }
 
         /// <summary>
-        /// Sends the line to the sockets of the client's $START and of its first $HBT: the client
-        /// listens on one of them.
+        /// Sends the text as it stands, in one datagram, to the client's socket.
         /// </summary>
-        private void SendToClient(string line, IPEndPoint start, IPEndPoint heartbeat)
+        private void SendToClient(string text, IPEndPoint client)
         {
-            byte[] data = Encoding.ASCII.GetBytes(line + "\r\n");
-            server.Send(data, data.Length, start);
-            server.Send(data, data.Length, heartbeat);
+            byte[] data = Encoding.ASCII.GetBytes(text);
+            server.Send(data, data.Length, client);
+        }
+
+        /// <summary>
+        /// Starts the client and gives the socket that sent $START, after checking that the first
+        /// $HBT comes from that same socket.
+        /// </summary>
+        private IPEndPoint StartClient()
+        {
+            client.Start();
+            IPEndPoint start, heartbeat;
+            Receive("$START", out start);
+            Receive("$HBT", out heartbeat);
+            Assert.Equal(start, heartbeat);
+            return start;
         }
 
         private const string Ids = ",1,1,1.0.0," + SystemInfo.AppID + "," + SystemInfo.ClientID + "," + SystemInfo.ClientType;
@@ -96,13 +108,12 @@ namespace ImageBatch.Tests
         [Fact]
         public void Mdy_RewritesClientConfigAndAnswersOk()
         {
-            client.Start();
-            IPEndPoint start, heartbeat;
-            Receive("$START", out start);
-            Receive("$HBT", out heartbeat);
+            IPEndPoint start = StartClient();
+            // Beyond the client's 5 s receive timeout it still listens.
+            Thread.Sleep(6000);
 
             string mdy = "$MDY" + Ids + ",7";
-            SendToClient(mdy + "," + Crc(mdy), start, heartbeat);
+            SendToClient(mdy + "," + Crc(mdy) + "\r\n", start);
 
             IPEndPoint from;
             Assert.Equal("OK", Receive("$MDY", out from)[7]);
@@ -110,7 +121,7 @@ namespace ImageBatch.Tests
         }
 
         [Fact]
-        public void Upgrade_RaisesUpgradeEventAndAWrongCrcIsIgnored()
+        public void Upgrade_RaisesUpgradeEventAndAWrongCrcOrAnotherAppIsIgnored()
         {
             UpgradeEventArgs first = null;
             ManualResetEvent raised = new ManualResetEvent(false);
@@ -122,15 +133,14 @@ namespace ImageBatch.Tests
                 }
                 raised.Set();
             };
-            client.Start();
-            IPEndPoint start, heartbeat;
-            Receive("$START", out start);
-            Receive("$HBT", out heartbeat);
+            IPEndPoint start = StartClient();
 
             string wrong = "$UPGRADE" + Ids + ",3,http://127.0.0.1/wrong.zip";
-            SendToClient(wrong + ",0000", start, heartbeat);
+            SendToClient(wrong + ",0000\r\n", start);
+            string other = "$UPGRADE" + Ids.Replace(SystemInfo.AppID, "OtherApp") + ",4,http://127.0.0.1/other.zip";
+            SendToClient(other + "," + Crc(other) + "\r\n", start);
             string right = "$UPGRADE" + Ids + ",2,http://127.0.0.1/ImageBatch-2.zip";
-            SendToClient(right + "," + Crc(right), start, heartbeat);
+            SendToClient(right + "," + Crc(right) + "\r\n", start);
 
             Assert.True(raised.WaitOne(10000), "UpgradeEvent was not raised");
             Assert.Equal(2, first.UpgradeType);

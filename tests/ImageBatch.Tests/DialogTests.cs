@@ -75,6 +75,14 @@ namespace ImageBatch.Tests
                 Assert.Equal(Color.Red.ToArgb(), TestImages.Pixel(drawn, 90, 70).ToArgb());
                 Assert.Equal(Color.Blue.ToArgb(), TestImages.Pixel(drawn, 10, 10).ToArgb());
                 Assert.True(TestImages.SamePixels(Preview(dlg).Image, drawn));
+
+                // Each edit refreshes the preview and releases the pictures it replaces.
+                Image shown = Preview(dlg).Image;
+                Image backShown = ((PictureBox)dlg.Controls.Find("picBackImage", true)[0]).Image;
+                dlg.Controls.Find("tbDestHeight", true)[0].Text = "90";
+                Assert.Equal(new Size(100, 90), Preview(dlg).Image.Size);
+                Assert.Throws<ArgumentException>(() => shown.Width);
+                Assert.Throws<ArgumentException>(() => backShown.Width);
             }
             finally
             {

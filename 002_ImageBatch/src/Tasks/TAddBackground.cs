@@ -182,6 +182,9 @@ namespace ImageBatch.Tasks
                 preView.BackImageHeight = backImageHeight;
                 preView.PosType = posType;
                 preView.RelativePos = relativePos;
+                // The images of the previous refresh are released as they are replaced.
+                Image oldBackImage = preView.BackImage;
+                Image oldPreview = pbPreview.Image;
                 preView.BackImage = ImageProcess.FromFile(backImagePath);
                 preView.IsAutoSizeBack = this.IsAutoSizeBack;
                 // Works on a copy, so srcImage keeps its content for every later refresh whatever
@@ -189,6 +192,14 @@ namespace ImageBatch.Tasks
                 Image tempImage = (Image)srcImage.Clone();
                 pbPreview.Image = preView.AddBackground(tempImage);
                 picBackImage.Image = preView.BackImage;
+                if (oldBackImage != null)
+                {
+                    oldBackImage.Dispose();
+                }
+                if (oldPreview != null)
+                {
+                    oldPreview.Dispose();
+                }
             }
             catch (Exception ex)
             {
@@ -479,10 +490,13 @@ namespace ImageBatch.Tasks
 
                     OnDestImageChanged();
                 }
-
+                openFile.Dispose();
             }
             catch (Exception)
-            { }
+            {
+                // A file that can't be loaded as a picture leaves the boxes as they were.
+                MessageBox.Show(this, "选择背景图片失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         /// <summary>

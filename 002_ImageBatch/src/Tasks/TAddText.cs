@@ -1151,7 +1151,12 @@ namespace ImageBatch.Tasks
                 preView.ResetUsedCount();
                 // AddText gets the clone, so nothing it does to its argument reaches srcImage.
                 // srcImage may be MainForm.CurrentImage and is reused for every redraw.
+                Image oldPreview = pbPreview.Image;
                 pbPreview.Image = preView.AddText(img, "文件名");
+                if (oldPreview != null)
+                {
+                    oldPreview.Dispose();
+                }
             }
             catch (Exception)
             {
@@ -1337,6 +1342,7 @@ namespace ImageBatch.Tasks
                 {
                     cbFontName.Items.Add(ifc.Families[i].Name);
                 }
+                ifc.Dispose();
 
                 //添加文字及样式
                 tbText.Text = this.text;
@@ -1503,10 +1509,14 @@ namespace ImageBatch.Tasks
                     return;
                 }
 
-                // RandomBegin and RandomEnd parse their boxes directly. Text that is not an
-                // integer throws, the catch swallows it, and the dialog stays open without a
-                // message. Because of the short-circuit they are read only when the timestamp is
-                // on.
+                // RandomBegin and RandomEnd parse their boxes directly, so text that is not an
+                // integer is reported first. Both are read only when the timestamp is on.
+                int tmpInt = 0;
+                if (IsAddTime && (!int.TryParse(tbRadBegin.Text.Trim(), out tmpInt) || !int.TryParse(tbRadEnd.Text.Trim(), out tmpInt)))
+                {
+                    MessageBox.Show(this, "随机范围格式错误", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
                 if (IsAddTime && this.RandomBegin > this.RandomEnd)
                 {
                     MessageBox.Show(this, "随机范围开始值不能大于结束值", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -1649,6 +1659,7 @@ namespace ImageBatch.Tasks
 
                     OnTextInfoChanged();
                 }
+                fd.Dispose();
             }
             catch (Exception)
             {
@@ -1669,6 +1680,7 @@ namespace ImageBatch.Tasks
 
                     OnTextInfoChanged();
                 }
+                cd.Dispose();
             }
             catch (Exception)
             {
