@@ -61,11 +61,11 @@ namespace ImageBatch.Tests
         }
 
         /// <summary>
-        /// Sends the text as it stands, in one datagram, to the client's socket.
+        /// Sends the line, with its line end, to the client's socket.
         /// </summary>
-        private void SendToClient(string text, IPEndPoint client)
+        private void SendToClient(string line, IPEndPoint client)
         {
-            byte[] data = Encoding.ASCII.GetBytes(text);
+            byte[] data = Encoding.ASCII.GetBytes(line + "\r\n");
             server.Send(data, data.Length, client);
         }
 
@@ -113,7 +113,7 @@ namespace ImageBatch.Tests
             Thread.Sleep(6000);
 
             string mdy = "$MDY" + Ids + ",7";
-            SendToClient(mdy + "," + Crc(mdy) + "\r\n", start);
+            SendToClient(mdy + "," + Crc(mdy), start);
 
             IPEndPoint from;
             Assert.Equal("OK", Receive("$MDY", out from)[7]);
@@ -136,11 +136,11 @@ namespace ImageBatch.Tests
             IPEndPoint start = StartClient();
 
             string wrong = "$UPGRADE" + Ids + ",3,http://127.0.0.1/wrong.zip";
-            SendToClient(wrong + ",0000\r\n", start);
+            SendToClient(wrong + ",0000", start);
             string other = "$UPGRADE" + Ids.Replace(SystemInfo.AppID, "OtherApp") + ",4,http://127.0.0.1/other.zip";
-            SendToClient(other + "," + Crc(other) + "\r\n", start);
+            SendToClient(other + "," + Crc(other), start);
             string right = "$UPGRADE" + Ids + ",2,http://127.0.0.1/ImageBatch-2.zip";
-            SendToClient(right + "," + Crc(right) + "\r\n", start);
+            SendToClient(right + "," + Crc(right), start);
 
             Assert.True(raised.WaitOne(10000), "UpgradeEvent was not raised");
             Assert.Equal(2, first.UpgradeType);
