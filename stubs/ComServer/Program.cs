@@ -1,6 +1,6 @@
 // Stand-in for the maker's ComServer, the server that commands ImageBatch's clients; it is not
 // rebuilt here. It listens for UDP at the ComServer address and port of the program's own setting
-// (002_ImageBatch/App.config), prints each line it receives and whether its CRC field is right
+// (ImageBatch/App.config), prints each line it receives and whether its CRC field is right
 // (computed with the program's Common.CRC16), and, when started with an option, answers each $START
 // and $HBT at once:
 //   mono ComServer.exe                        only prints
