@@ -34,10 +34,10 @@ namespace ComImgProc
         /// </summary>
         public ChangeFileName()
         {
-            Name = "修改文件名";
+            Name = TaskName.CHANGE_FILE_NAME;
             Type = TaskType.CHANGE_FILE_NAME;
             // Priority 2 is the highest of the three task kinds shown here (resize 0, border 1).
-            Priority = 2;
+            Priority = Task.PrioriyTwo;
         }
 
         /// <summary>

@@ -25,9 +25,9 @@ namespace ComImgProc
 
         public ChangeSize()
         {
-            Name = "修改大小";
+            Name = TaskName.CHANGE_SIZE;
             Type = TaskType.CHANGE_SIZE;
-            Priority = 0;
+            Priority = Task.PrioriyZero;
         }
 
         /// <summary>

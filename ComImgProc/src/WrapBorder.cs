@@ -24,11 +24,11 @@ namespace ComImgProc
         /// </summary>
         public WrapBorder()
         {
-            Name = "描边";
+            Name = TaskName.WRAP_BORDER;
             Type = TaskType.WRAP_BORDER;
             // Runs between the rename (priority 2) and resize (priority 0) tasks when ordered by
             // priority.
-            Priority = 1;
+            Priority = Task.PrioriyOne;
         }
 
         /// <summary>
