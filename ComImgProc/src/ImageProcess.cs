@@ -124,8 +124,6 @@ namespace ComImgProc
         /// <returns>返回改变大小之后的图像</returns>
         public static Image ResizeImage(Image imgToResize, Size size)
         {
-            int sourceWidth = imgToResize.Width;
-            int sourceHeight = imgToResize.Height;
             int destWidth = size.Width;
             int destHeight = size.Height;
             //改变一下像素格式
@@ -166,12 +164,9 @@ namespace ComImgProc
             int sourceWidth = imgToResize.Width;
             int sourceHeight = imgToResize.Height;
 
-            int nPercentW = size.Width;
-            int nPercentH = size.Height;
-
             //new width and height 
-            int destWidth = (int)nPercentW;
-            int destHeight = (int)nPercentH;
+            int destWidth = size.Width;
+            int destHeight = size.Height;
 
             //new bitmap 
             Bitmap b = null;
@@ -628,9 +623,9 @@ namespace ComImgProc
                 // Each row is padded up to a multiple of four bytes, so the whole buffer is Stride
                 // × height. For example, a 101-pixel row needs 303 bytes, Stride is 304, and 10
                 // rows give 3040 bytes.
-                int stride = srcData.Stride * height;//每行按 Stride 对齐，包含行尾的填充字节
-                byte[] buff = new byte[stride];
-                Marshal.Copy(ptr, buff, 0, stride);
+                int bytes = srcData.Stride * height;//每行按 Stride 对齐，包含行尾的填充字节
+                byte[] buff = new byte[bytes];
+                Marshal.Copy(ptr, buff, 0, bytes);
 
                 double grayColor = 0;
                 //采用灰度公式：Y = 0.3 * R + 0.59 * G + 0.11 * B and Cr = R - Y and Cb = B -Y
@@ -650,7 +645,7 @@ namespace ComImgProc
                 }
                 // The edited buffer has to be copied back before UnlockBits, or the changes never
                 // reach the bitmap.
-                Marshal.Copy(buff, 0, ptr, stride);
+                Marshal.Copy(buff, 0, ptr, bytes);
                 bm.UnlockBits(srcData);
                 ////生成新的Image对象
                 MemoryStream ms = new MemoryStream();
@@ -678,20 +673,20 @@ namespace ComImgProc
                 Bitmap bm = WrapBitmap(srcImg);
                 int width = bm.Width;
                 int height = bm.Height;
-                int stride = height * 3 * width;
-                byte[] buff = new byte[stride];
+                int bytes = height * 3 * width;
+                byte[] buff = new byte[bytes];
 
                 BitmapData srcData = bm.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
                 IntPtr ptr = srcData.Scan0;
-                int offset = srcData.Stride;//针对非int的处理
-                Marshal.Copy(ptr, buff, 0, stride);
+                int stride = srcData.Stride;//针对非int的处理
+                Marshal.Copy(ptr, buff, 0, bytes);
 
                 // The pointer writes straight into the locked bits, so the loop below changes the
                 // bitmap itself rather than buff.
                 byte* p = (byte*)(void*)ptr;
                 // nOffset is the number of padding bytes at the end of each row. For example, with
                 // Stride 304 and width 101, 304 - 303 = 1.
-                int nOffset = offset - width * 3;
+                int nOffset = stride - width * 3;
                 double grayColor = 0;
 
                 for (int y = 0; y < height; ++y)
@@ -785,9 +780,9 @@ namespace ComImgProc
 
                 BitmapData srcData = bm.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
                 IntPtr ptr = srcData.Scan0;
-                int stride = srcData.Stride * height;//每行按 Stride 对齐，包含行尾的填充字节
-                byte[] buff = new byte[stride];
-                Marshal.Copy(ptr, buff, 0, stride);
+                int bytes = srcData.Stride * height;//每行按 Stride 对齐，包含行尾的填充字节
+                byte[] buff = new byte[bytes];
+                Marshal.Copy(ptr, buff, 0, bytes);
 
                 for (int y = 0; y < height; y++)
                 {
@@ -799,7 +794,7 @@ namespace ComImgProc
                         buff[i] = (byte)(255 - buff[i]);
                     }
                 }
-                Marshal.Copy(buff, 0, ptr, stride);
+                Marshal.Copy(buff, 0, ptr, bytes);
                 bm.UnlockBits(srcData);
                 MemoryStream ms = new MemoryStream();
                 bm.Save(ms, srcImg.RawFormat);
@@ -826,16 +821,16 @@ namespace ComImgProc
                 Bitmap bm = WrapBitmap(srcImg);
                 int width = bm.Width;
                 int height = bm.Height;
-                int stride = height * 3 * width;
-                byte[] buff = new byte[stride];
+                int bytes = height * 3 * width;
+                byte[] buff = new byte[bytes];
 
                 BitmapData srcData = bm.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
                 IntPtr ptr = srcData.Scan0;
-                int offset = srcData.Stride;//针对非int的处理
-                Marshal.Copy(ptr, buff, 0, stride);
+                int stride = srcData.Stride;//针对非int的处理
+                Marshal.Copy(ptr, buff, 0, bytes);
 
                 byte* p = (byte*)(void*)ptr;
-                int nOffset = offset - width * 3;
+                int nOffset = stride - width * 3;
 
                 //执行反色处理
                 for (int y = 0; y < height; ++y)
@@ -974,11 +969,11 @@ namespace ComImgProc
                 // The gradient rectangle is text length × font size wide and one font size tall.
                 // For example, 5 characters at size 12 give 60×12. Outside it the brush repeats,
                 // so the vertical gradient restarts every fontSize pixels.
-                int linerGradMode = (int)(text.Length * fontSize);
+                int gradientWidth = (int)(text.Length * fontSize);
                 // Empty text would give a zero-width rectangle, which LinearGradientBrush rejects,
                 // so a width of 10 is used instead.
-                linerGradMode = linerGradMode == 0 ? 10 : linerGradMode;//LinearGradientMode在绘制上会有线头漏空问题,垂直时应该增加高度
-                LinearGradientBrush lgbrush = new LinearGradientBrush(new Rectangle(0, 0, linerGradMode, (int)fontSize), color1,
+                gradientWidth = gradientWidth == 0 ? 10 : gradientWidth;//LinearGradientMode在绘制上会有线头漏空问题,垂直时应该增加高度
+                LinearGradientBrush lgbrush = new LinearGradientBrush(new Rectangle(0, 0, gradientWidth, (int)fontSize), color1,
                     color2, LinearGradientMode.Vertical);
 
                 // The position is the top-left of the layout box in pixels of the bitmap.
@@ -1179,9 +1174,9 @@ namespace ComImgProc
                 // reaches the right edge, this is zero and nothing is filled.
                 g.FillRectangle(b, xPosition + destWidth, yPosition, srcImg.Width - xPosition - destWidth, destHeight);
                 g.FillRectangle(b, 0, yPosition + destHeight, srcImg.Width, srcImg.Height - yPosition - destHeight);
-                Pen buitlePen = new Pen(Color.White, 1);//为选择边框画上白线
+                Pen whitePen = new Pen(Color.White, 1);//为选择边框画上白线
                 // The white one-pixel frame is drawn after the shading, so it stays on top of it.
-                g.DrawRectangle(buitlePen, xPosition, yPosition, destWidth, destHeight);
+                g.DrawRectangle(whitePen, xPosition, yPosition, destWidth, destHeight);
                 g.Dispose();
 
                 MemoryStream ms = new MemoryStream();
