@@ -21,7 +21,7 @@ namespace ComImgProc
         /// carries over to later files. Start and InitialDirect reset it to NO_ACTION.
         /// </summary>
         private HowToProcessEventArgs howToProcess = new HowToProcessEventArgs(ProcessMethod.NO_ACTION, "");
-        private object pMethod = new object();
+        private object pMethodLock = new object();
 
         /// <summary>
         /// Created signalled so that a wait before any run returns at once. It is reset when a run
@@ -176,7 +176,7 @@ namespace ComImgProc
                 this.stopEvent.Reset();
                 // If SrcImgList is null, this throws before Started is raised and the exception is
                 // swallowed, so no events fire at all.
-                OnStarted(new CountEventArgs((this.srcImgList.Count)));
+                OnStarted(new CountEventArgs(this.srcImgList.Count));
 
                 this.pThreadCount = 1;
 
@@ -461,7 +461,7 @@ namespace ComImgProc
                                 // This serialises overwrite prompts and the shared howToProcess
                                 // answer across threads, so one answer is read by the same
                                 // decision that asked for it.
-                                lock (this.pMethod)
+                                lock (this.pMethodLock)
                                 {
                                     howToProcess.Msg = "文件已存在，是否覆盖？\r\n" + destFile;
                                     // The first switch decides whether to ask. NO_TO_ALL skips the
@@ -743,7 +743,7 @@ namespace ComImgProc
 
                         if (File.Exists(this.directDestFile) == true && !(this.isCover == true && this.directIsJustCopyFile == false && IsSamePath(img.FullName, this.directDestFile)))
                         {
-                            lock (this.pMethod)
+                            lock (this.pMethodLock)
                             {
                                 this.howToProcess.Msg = "文件已存在，是否覆盖？\r\n" + this.directDestFile;
                                 switch (this.howToProcess.Method)
