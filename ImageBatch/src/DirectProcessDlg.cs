@@ -393,7 +393,7 @@ namespace ImageBatch
             try
             {
                 // During a picked-file run isImportFile is true, so these events are ignored and
-                // progress shows as Current/Max from SetImprotFile. Folder and drop runs leave it
+                // progress shows as Current/Max from SetImportFile. Folder and drop runs leave it
                 // false and show a running count instead.
                 if (!isImportFile)
                 {
@@ -446,7 +446,7 @@ namespace ImageBatch
                         Process.Start("explorer.exe", MainForm.lastExportDir);
                     }
                 }
-                // Returns the dialog to its idle state, undoing SetImprotFile or SetImprotDir.
+                // Returns the dialog to its idle state, undoing SetImportFile or SetImportDir.
                 pBoxInfo.Visible = false;
                 lbInfo.Visible = false;
                 lbProcess.Visible = true;
@@ -477,11 +477,11 @@ namespace ImageBatch
                 imgProc.InitialDirect(taskList);
                 if (this.InvokeRequired)
                 {
-                    this.Invoke(new EventHandler<ProgressEventArgs>(SetImprotFile), new object[] { this, new ProgressEventArgs("正在导入...", 0, arrEventArgs.StrArray.Length, i) });
+                    this.Invoke(new EventHandler<ProgressEventArgs>(SetImportFile), new object[] { this, new ProgressEventArgs("正在导入...", 0, arrEventArgs.StrArray.Length, i) });
                 }
                 else
                 {
-                    SetImprotFile(this, new ProgressEventArgs("正在导入...", 0, arrEventArgs.StrArray.Length, i));
+                    SetImportFile(this, new ProgressEventArgs("正在导入...", 0, arrEventArgs.StrArray.Length, i));
                 }
                 for (int ii = 0; ii < arrEventArgs.StrArray.Length; ii++)
                 {
@@ -497,11 +497,11 @@ namespace ImageBatch
 
                     if (this.InvokeRequired)
                     {
-                        this.Invoke(new EventHandler<ProgressEventArgs>(SetImprotFile), new object[] { this, new ProgressEventArgs("正在导入...", 0, arrEventArgs.StrArray.Length, i) });
+                        this.Invoke(new EventHandler<ProgressEventArgs>(SetImportFile), new object[] { this, new ProgressEventArgs("正在导入...", 0, arrEventArgs.StrArray.Length, i) });
                     }
                     else
                     {
-                        SetImprotFile(this, new ProgressEventArgs("正在导入...", 0, arrEventArgs.StrArray.Length, i));
+                        SetImportFile(this, new ProgressEventArgs("正在导入...", 0, arrEventArgs.StrArray.Length, i));
                     }
                 }
             }
@@ -526,7 +526,7 @@ namespace ImageBatch
             }
         }
 
-        private void SetImprotFile(object sender, ProgressEventArgs e)
+        private void SetImportFile(object sender, ProgressEventArgs e)
         {
             try
             {
@@ -563,11 +563,11 @@ namespace ImageBatch
                 imgProc.InitialDirect(taskList);
                 if (this.InvokeRequired)
                 {
-                    this.Invoke(new EventHandler(SetImprotDir));
+                    this.Invoke(new EventHandler(SetImportDir));
                 }
                 else
                 {
-                    SetImprotDir(null, null);
+                    SetImportDir(null, null);
                 }
 
                 AddDirFiles(dir);
@@ -589,7 +589,7 @@ namespace ImageBatch
             }
         }
 
-        private void SetImprotDir(object sender, EventArgs e)
+        private void SetImportDir(object sender, EventArgs e)
         {
             try
             {
@@ -685,11 +685,11 @@ namespace ImageBatch
                 imgProc.InitialDirect(taskList);
                 if (this.InvokeRequired)
                 {
-                    this.Invoke(new EventHandler(SetImprotDir));
+                    this.Invoke(new EventHandler(SetImportDir));
                 }
                 else
                 {
-                    SetImprotDir(null, null);
+                    SetImportDir(null, null);
                 }
 
                 List<string> imgExt = Constants.ImgExt;

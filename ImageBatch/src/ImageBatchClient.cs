@@ -304,12 +304,12 @@ namespace ImageBatch
             {
                 string[] words = null;
 
-                string caculateStr = "";
+                string calculateStr = "";
                 int lastCommaIndex = data.LastIndexOf(',');
                 if (lastCommaIndex != -1)
                 {
-                    caculateStr = data.Substring(0, lastCommaIndex);
-                    string CRC16Str = CRC16.CRC_CCITT(2, Encoding.ASCII.GetBytes(caculateStr)).ToString("X4");
+                    calculateStr = data.Substring(0, lastCommaIndex);
+                    string CRC16Str = CRC16.CRC_CCITT(2, Encoding.ASCII.GetBytes(calculateStr)).ToString("X4");
                     if (CRC16Str == data.Substring(lastCommaIndex + 1))
                     {
                         words = data.Split(new char[] { ',' });
