@@ -1045,8 +1045,7 @@ namespace ImageBatch.Tasks
                 // DecimalPlaces is left at its default of 0, so the value is already whole.
                 // Rounding away from zero only settles the conversion, e.g. 2.5 would give 3. The
                 // control limits the value to 0 through 10000.
-                int ret = decimal.ToInt32(decimal.Round(nFirstNum.Value, MidpointRounding.AwayFromZero));
-                return ret;
+                return decimal.ToInt32(decimal.Round(nFirstNum.Value, MidpointRounding.AwayFromZero));
             }
             set
             {
@@ -1061,9 +1060,7 @@ namespace ImageBatch.Tasks
             get
             {
                 // Same conversion as FirstNum; the control allows 0 through 20.
-                int ret = decimal.ToInt32(decimal.Round(nBitNum.Value, MidpointRounding.AwayFromZero));
-
-                return ret;
+                return decimal.ToInt32(decimal.Round(nBitNum.Value, MidpointRounding.AwayFromZero));
             }
             set
             {
